@@ -1,5 +1,4 @@
 using UnityEngine;
-using AudioMenagment;
 
 /// <summary>
 /// Placed on traffic. A hit from the tagToCheck object above speed 50 adds 100 traffic points and

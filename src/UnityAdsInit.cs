@@ -15,6 +15,6 @@ public class UnityAdsInit : MonoBehaviour
 
     void Awake()
     {
-        
+        Advertisement.Initialize(UnityAdsId);
     }
 }
