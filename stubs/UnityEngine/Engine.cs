@@ -114,7 +114,8 @@ namespace UnityEngine
 
 		internal static void Keep(GameObject root)
 		{
-			foreach (GameObject g in Tree(root).Where(scene.Remove)) kept.Add(g);
+			foreach (GameObject g in Tree(root).ToList())
+				if (scene.Remove(g)) kept.Add(g);
 		}
 
 		internal static void Awake(GameObject root)
