@@ -33,9 +33,10 @@ public class VehicleControl : MonoBehaviour
 
     public List<Transform> cameraSwitchView;
 
-    public int gears = 6;
-    public float gearSpeed = 40;
-    public float drag = 0.25f;
+    // Six gears of 40 km/h each, and drag that slows by a quarter of the speed per second.
+    private const int Gears = 6;
+    private const float GearSpeed = 40;
+    private const float Drag = 0.25f;
 
     // Signed speed in km/h, below zero while backing up.
     private float velocity;
@@ -70,13 +71,13 @@ public class VehicleControl : MonoBehaviour
             velocity = Mathf.Clamp(velocity + (power * boost * accelFwd - setting.brakePower * accelBack) * Time.deltaTime, 0, float.MaxValue);
         else
             velocity = Mathf.Clamp(velocity + (setting.brakePower * accelFwd - power * 0.5f * accelBack) * Time.deltaTime, float.MinValue, 0);
-        velocity -= velocity * drag * Time.deltaTime;
+        velocity -= velocity * Drag * Time.deltaTime;
 
         speed = Mathf.Abs(velocity);
-        currentGear = velocity < 0 ? 0 : Mathf.Min((int)(speed / gearSpeed) + 1, gears);
+        currentGear = velocity < 0 ? 0 : Mathf.Min((int)(speed / GearSpeed) + 1, Gears);
         // RPM climbs from 1000 to 6000 through each gear.
-        float gearStart = currentGear > 1 ? (currentGear - 1) * gearSpeed : 0;
-        motorRPM = 1000 + 5000 * Mathf.Clamp((speed - gearStart) / gearSpeed, 0, 1);
+        float gearStart = currentGear > 1 ? (currentGear - 1) * GearSpeed : 0;
+        motorRPM = 1000 + 5000 * Mathf.Clamp((speed - gearStart) / GearSpeed, 0, 1);
 
         // The turn grows with speed up to 10 km/h and is mirrored while backing up.
         float steer = MobileControl == 1 ? Input.acceleration.x : steerAmount;

@@ -61,7 +61,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Start();
-			List<MonoBehaviour> behaviours = Behaviours(Active()).ToList();
+			IEnumerable<MonoBehaviour> behaviours = Behaviours(Active());
 			if (Time.timeScale > 0)
 				foreach (MonoBehaviour behaviour in behaviours.Where(b => b.started && Runs(b)))
 					Call(behaviour, "FixedUpdate");
