@@ -81,7 +81,7 @@ public static class Commands
 		{
 			Type parameter = method.GetParameters()[0].ParameterType;
 			if (typeof(Delegate).IsAssignableFrom(parameter))
-				args[0] = Delegate.CreateDelegate(parameter, typeof(Commands).GetMethod(nameof(Callback), BindingFlags.NonPublic | BindingFlags.Static));
+				args[0] = Delegate.CreateDelegate(parameter, typeof(Commands).GetMethod(nameof(Callback)));
 			else
 			{
 				try { args[0] = Convert.ChangeType(argument, parameter, CultureInfo.InvariantCulture); }
@@ -98,7 +98,7 @@ public static class Commands
 	}
 
 	/// <summary>The callback the start hands to a method that takes one: it prints what it gets.</summary>
-	private static void Callback(object result)
+	public static void Callback(object result)
 	{
 		Console.WriteLine("callback: " + result.GetType().Name + " "
 			+ string.Join(", ", result.GetType().GetFields().Select(f => f.Name + "=" + f.GetValue(result))));
@@ -151,5 +151,9 @@ public static class Commands
 		if (vehicle != null)
 			Console.WriteLine("vehicle " + vehicle.name + ": speed " + vehicle.speed.ToString("F1") + " km/h, gear " + vehicle.currentGear
 				+ ", position " + vehicle.transform.position);
+		Camera camera = Camera.main;
+		if (camera != null)
+			Console.WriteLine("camera: position " + camera.transform.position + ", rotation " + camera.transform.rotation.eulerAngles
+				+ ", field of view " + camera.fieldOfView.ToString("F1"));
 	}
 }

@@ -13,6 +13,7 @@ public static class Program
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		PlayerPrefs.Load("playerprefs.json");
 		Scenes.Register();
+		GooglePlayUtils.ActionAdvertisingIdLoaded += Commands.Callback;
 		Engine.LoadLevel(0);
 		string line;
 		while (!Engine.quitRequested && (line = Console.ReadLine()) != null && line.Trim() != "quit")

@@ -87,12 +87,16 @@ public static class Scenes
 		menu.cameraPositions = Enumerable.Range(0, 5).Select(i => Make("CameraPosition" + i, showroom).transform).ToArray();
 		for (int i = 0; i < 5; i++) menu.cameraPositions[i].position = new Vector3(0, 2, -5 - i);
 		Fill(menu, canvas);
+		menu.shopYouNeedText.transform.parent = menu.panelCoin.transform;
+		menu.shopYouHaveText.transform.parent = menu.panelCoin.transform;
 		menu.panelGarage.powerUpgrade.AddComponent<CanvasGroup>();
 		menu.panelGarage.handlingUpgrade.AddComponent<CanvasGroup>();
 		menu.panelGarage.brakeUpgrade.AddComponent<CanvasGroup>();
 		menu.LogoUpgrade.AddComponent<Image>();
 		menu.panelLoading.MissionImage.AddComponent<Image>();
-		Fill(menu.panelRewards.AddComponent<RewardItems>(), menu.panelRewards.transform);
+		RewardItems rewards = menu.panelRewards.AddComponent<RewardItems>();
+		rewards.RateLink = menu.packageName;
+		Fill(rewards, menu.panelRewards.transform);
 
 		RateDialog rate = Make("RateDialog", canvas).AddComponent<RateDialog>();
 		rate.packageName = menu.packageName;

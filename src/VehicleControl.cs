@@ -66,8 +66,8 @@ public class VehicleControl : MonoBehaviour
         }
 
         // Moving forward the brake slows down to a stop; from a standstill it backs up at half
-        // power, and then the throttle brakes.
-        if (velocity > 0 || accelBack == 0)
+        // power, and while backing up the throttle brakes.
+        if (velocity > 0 || velocity == 0 && accelBack == 0)
             velocity = Mathf.Clamp(velocity + (power * boost * accelFwd - setting.brakePower * accelBack) * Time.deltaTime, 0, float.MaxValue);
         else
             velocity = Mathf.Clamp(velocity + (setting.brakePower * accelFwd - power * 0.5f * accelBack) * Time.deltaTime, float.MinValue, 0);

@@ -261,6 +261,7 @@ public class MenuTests : GameTest
 		Assert.Same(statistics.playerIconDefault, statistics.playerIconImage.overrideSprite.texture);
 		Run("MainMenuCSharp.SignIn");
 		Assert.Equal(Environment.UserName, statistics.PlayerText.text);
+		Assert.Same(Manager.player.icon, statistics.playerIconImage.overrideSprite.texture);
 		Assert.Contains("LEADERBOARD_ID_TRAFFIC_SCORE: 700", Printed(() => Run("MainMenuCSharp.ClickLeaderBoardButton")));
 		Assert.Contains("ACHIEVEMENT_ID_TRAFFIC_5", Printed(() => Run("MainMenuCSharp.ClickAchievementButton")));
 	}

@@ -58,6 +58,13 @@ public class RideTests : GameTest
 		Assert.Equal(0, Vehicle.currentGear);
 		Assert.Equal("R", hud.GearText.text);
 		Assert.Equal(Color.red, hud.GearText.color);
+		float backing = Vehicle.speed;
+		Run("GameManager.BikeBrake 0", "frames 10");
+		Assert.InRange(Vehicle.speed, 1, backing - 0.1f);
+		backing = Vehicle.speed;
+		Run("GameManager.BikeThrottle 1", "frames 1");
+		Assert.InRange(Vehicle.speed, 0.1f, backing - 1);
+		Assert.Equal(0, Vehicle.currentGear);
 	}
 
 	[Fact]

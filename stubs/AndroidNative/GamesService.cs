@@ -40,7 +40,7 @@ public class GooglePlayConnection : SA_Singleton<GooglePlayConnection>
 
 	public void Connect()
 	{
-		SA_Singleton<GooglePlayManager>.Instance.player = new GooglePlayer { name = Environment.UserName };
+		SA_Singleton<GooglePlayManager>.Instance.player = new GooglePlayer { name = Environment.UserName, icon = new Texture2D(96, 96) { name = "PlayerIcon" } };
 		State = GPConnectionState.STATE_CONNECTED;
 		Console.WriteLine("Games service: signed in as " + Environment.UserName);
 		ActionPlayerConnected();
