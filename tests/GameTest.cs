@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Linq;
 using SIS;
 using UnityEngine;
 using Xunit;
@@ -31,9 +29,9 @@ public abstract class GameTest
 	protected static VehicleControl Vehicle { get { return GameObject.FindGameObjectWithTag("Player").GetComponent<VehicleControl>(); } }
 	protected static int Funds { get { return DBManager.GetFunds("MyMoney"); } }
 
-	protected static T Find<T>()
+	protected static T Find<T>() where T : UnityEngine.Object
 	{
-		return Engine.Active().Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
+		return UnityEngine.Object.FindObjectOfType<T>();
 	}
 
 	protected static void Load(int level)
