@@ -37,12 +37,12 @@ public class BikeCamera : MonoBehaviour
 
 
     /// <summary>
-    /// Wraps after 3 no matter how many views exist, while Update wraps by the list count.
+    /// Wraps by the list count, as Update does.
     /// </summary>
     public void CameraSwitch()
     {
         Switch++;
-        if (Switch > 3)
+        if (Switch > cameraSwitchView.Count)
             Switch = 0;
     }
 

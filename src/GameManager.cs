@@ -744,8 +744,7 @@ public class GameManager: MonoBehaviour {
 		int isPlaying = PlayerPrefs.GetInt ("AudioActive", 1);
 		//Enable in game sounds
 		AudioListener.volume = isPlaying;
-		int modity = PlayerPrefs.GetInt ("GameMode", 1);
-		SetLoadingPanel(modity);
+		loadingPanel.LoadingPrefab.SetActive (false);
 		Time.timeScale = 1;
 		TurnOnGUI ();
 

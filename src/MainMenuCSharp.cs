@@ -505,10 +505,13 @@ public class MainMenuCSharp : MonoBehaviour {
 			
 			// Back key: the main menu (0) opens the exit confirmation (4), the loading screen (3)
 			// ignores it, and the other listed panels return to lastPanel. SetCurrentPanel(5)
-			// never assigns currentPanel, so the shop is never the value tested here.
+			// never assigns currentPanel, so a shop opened over the main menu returns to it here.
 			switch (currentPanel) {
 			case 0:
-				SetCurrentPanel(4);
+				if (panelCoin.activeSelf)
+					SetCurrentPanel(lastPanel);
+				else
+					SetCurrentPanel(4);
 				break;
 			case 1:
 				SetCurrentPanel(lastPanel);
@@ -994,10 +997,9 @@ public class MainMenuCSharp : MonoBehaviour {
 		case 1:
 			if( motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().PowerLevel < 5){
 				panelBuyUpgradeItem.text = "POWER UPGRADE " + motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().PowerLevel.ToString();
-				// The dialog price is level × Upgrade1, for example level 3 with Upgrade1 = 200
-				// shows 600. The charge in the Buy…Upgrade methods is Upgrade1–Upgrade4 chosen by
-				// level.
-				panelBuyUpgradeValue.text = (motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().PowerLevel * motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().Upgrade1).ToString ();
+				// The dialog shows the garage's price for this level, Upgrade1–Upgrade4, which
+				// is what the Buy…Upgrade methods charge.
+				panelBuyUpgradeValue.text = panelGarage.buyPowerValue.text;
 				LogoUpgrade.GetComponent<Image>().sprite = upgradeSprites [0];
 				SetCurrentPanel(10);
 			}
@@ -1006,7 +1008,7 @@ public class MainMenuCSharp : MonoBehaviour {
 		case 2:
 			if( motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().HandlingLevel < 5){
 				panelBuyUpgradeItem.text = "HANDLING UPGRADE " + motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().HandlingLevel.ToString();
-				panelBuyUpgradeValue.text = (motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().HandlingLevel * motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().Upgrade1).ToString ();
+				panelBuyUpgradeValue.text = panelGarage.buyHandlingValue.text;
 				LogoUpgrade.GetComponent<Image>().sprite = upgradeSprites [1];
 				SetCurrentPanel(10);
 			}
@@ -1015,7 +1017,7 @@ public class MainMenuCSharp : MonoBehaviour {
 		case 3:
 			if(motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().BrakingLevel < 5){
 				panelBuyUpgradeItem.text = "BRAKING UPGRADE " + motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().BrakingLevel.ToString();
-				panelBuyUpgradeValue.text = (motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().BrakingLevel * motorbikes[currentBikeNumber].GetComponent<MotorbikeGUIDetails>().Upgrade1).ToString ();
+				panelBuyUpgradeValue.text = panelGarage.buyBrakingValue.text;
 				LogoUpgrade.GetComponent<Image>().sprite = upgradeSprites [2];
 				SetCurrentPanel(10);
 			}

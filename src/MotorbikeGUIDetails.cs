@@ -53,12 +53,12 @@ public class MotorbikeGUIDetails : MonoBehaviour {
 
     /// <summary>
     /// Each call adds the new level to power. From the default level 1, four calls add 2+3+4+5 =
-    /// 14.
+    /// 14; at level 5 a call changes nothing.
     /// </summary>
     public void  PowerUpgradeLevel ()
     {
         PowerLevel++;
-        if(PowerLevel > 5)PowerLevel = 5;
+        if(PowerLevel > 5){PowerLevel = 5; return;}
         if(isQuad)
 	        GetComponent<CarControl>().carSetting.carPower += PowerLevel*1;
         else
@@ -71,7 +71,7 @@ public class MotorbikeGUIDetails : MonoBehaviour {
     public void  BrakingUpgradeLevel ()
     {
         BrakingLevel++;
-        if(BrakingLevel > 5)BrakingLevel = 5;
+        if(BrakingLevel > 5){BrakingLevel = 5; return;}
         if(isQuad)
 	        GetComponent<CarControl>().carSetting.brakePower += BrakingLevel*10;
         else
@@ -84,7 +84,7 @@ public class MotorbikeGUIDetails : MonoBehaviour {
     public void  HandlingUpgradeLevel ()
     {
         HandlingLevel++;
-        if(HandlingLevel > 5)HandlingLevel = 5;
+        if(HandlingLevel > 5){HandlingLevel = 5; return;}
         if (isQuad)
             GetComponent<CarControl>().carSetting.maxSteerAngle += HandlingLevel * 0.5f;
         else

@@ -38,9 +38,9 @@ public class RateDialog : MonoBehaviour
 
         if (PlayerPrefs.GetInt("RateDialog", 0) == 1) this.gameObject.SetActive(false);
 
-        // After a decline the dialog returns when the count reaches 10, and the count restarts at
+        // After a decline the dialog returns once the count reaches 10, and the count restarts at
         // 1.
-        if (PlayerPrefs.GetInt("RateNumber", 0) == 10 && PlayerPrefs.GetInt("RateDialog", 0) != 1 &&
+        if (PlayerPrefs.GetInt("RateNumber", 0) >= 10 && PlayerPrefs.GetInt("RateDialog", 0) != 1 &&
             PlayerPrefs.GetInt("RateDialog", 0) == 2)
         {
             this.gameObject.SetActive(true);
@@ -48,8 +48,8 @@ public class RateDialog : MonoBehaviour
             PlayerPrefs.SetInt("RateDialog", 0);
         }
 
-        // After remind later it returns at a count of 4.
-        if (PlayerPrefs.GetInt("RateNumber", 0) == 4 && PlayerPrefs.GetInt("RateDialog", 0) != 1 &&
+        // After remind later it returns once the count reaches 4.
+        if (PlayerPrefs.GetInt("RateNumber", 0) >= 4 && PlayerPrefs.GetInt("RateDialog", 0) != 1 &&
             PlayerPrefs.GetInt("RateDialog", 0) == 3)
         {
             this.gameObject.SetActive(true);

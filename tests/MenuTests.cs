@@ -123,10 +123,13 @@ public class MenuTests : GameTest
 	[Fact]
 	public void UpgradesStopAtLevelFiveAndAShortfallOpensTheShop()
 	{
-		PlayerPrefs.SetInt("MyMoney", 4500);
+		PlayerPrefs.SetInt("MyMoney", 5000);
 		PlayerPrefs.SetInt("Scramblerpowerlevel", 4);
+		Scenes.vehicles[0].GetComponent<MotorbikeGUIDetails>().Upgrade4 = 4500;
 		Load(0);
-		Run("MainMenuCSharp.ClickGarageButton", "MainMenuCSharp.BuyMotorbikeItem 1", "MainMenuCSharp.BuyPanelBuy");
+		Run("MainMenuCSharp.ClickGarageButton", "MainMenuCSharp.BuyMotorbikeItem 1");
+		Assert.Equal("4500", Menu.panelBuyUpgradeValue.text);
+		Run("MainMenuCSharp.BuyPanelBuy");
 		Assert.Equal(5, PlayerPrefs.GetInt("Scramblerpowerlevel"));
 		Assert.Equal("MAX", Menu.panelGarage.buyPowerValue.text);
 		Assert.Equal(0.3f, Menu.panelGarage.powerUpgrade.GetComponent<CanvasGroup>().alpha);

@@ -30,6 +30,7 @@ public class RideTests : GameTest
 		Assert.Equal(0, Time.timeScale);
 		Assert.False(game.GameCanvas.activeSelf);
 		Run("GameManager.GameStart");
+		Assert.False(game.loadingPanel.LoadingPrefab.activeSelf);
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(game.AccelerationController.activeSelf);
 		PlayerPrefs.SetInt("QualitySettings", 2);
@@ -191,6 +192,9 @@ public class RideTests : GameTest
 		Run("BikeCamera.CameraSwitch", "GameManager.BikeThrottle 0", "GameManager.BikeBrake 1", "frames 250");
 		Assert.Equal(0, Vehicle.currentGear);
 		Assert.InRange(camera.transform.eulerAngles.y, 175, 185);
+		Vehicle.cameraSwitchView.RemoveAt(2);
+		Run("BikeCamera.CameraSwitch", "BikeCamera.CameraSwitch", "BikeCamera.CameraSwitch");
+		Assert.InRange(Vector3.Distance(camera.transform.position, Vehicle.transform.position), 5, 10);
 	}
 
 	[Fact]
